@@ -118,12 +118,13 @@ namespace Tiny_Games
                 case 7: pt = new Point(pt.X + 50, pt.Y - 50); break;
                 case 8: pt = new Point(pt.X - 50, pt.Y + 50); break;
             }
-            // Off the grid or over a label, GetChildAtPoint gives null or a non-XOButton; the
+            // The cell is looked up at its centre, as the labels' lower edge covers some top-row
+            // corners. Off the grid, GetChildAtPoint gives null or a non-XOButton; the
             // exception this raises is caught and ends the walk.
             try
             {
 
-                XOButton temp = (XOButton)this.GetChildAtPoint(pt);
+                XOButton temp = (XOButton)this.GetChildAtPoint(pt + new Size(25, 25));
                 if (temp.isSameAs(clicked))
                 {
                     selArray[count++] = temp;
