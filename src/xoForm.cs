@@ -24,6 +24,9 @@ namespace Tiny_Games
         public xoForm()
         {
             InitializeComponent();
+            Xcur = new Cursor(GetType(), "X.cur");
+            Ocur = new Cursor(GetType(), "O.cur");
+            this.Cursor = Xcur;
         }
 
         private void xoForm_Load(object sender, EventArgs e)

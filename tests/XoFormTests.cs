@@ -44,6 +44,18 @@ namespace Tiny_Games.Tests
         }
 
         [Fact]
+        public void ThePointerShowsWhoseTurnItIs()
+        {
+            Cursor x = form.Cursor;
+            Assert.NotNull(x);
+            Assert.NotEqual(Cursors.Default, x);
+            Play(0, 0);
+            Assert.NotEqual(x, form.Cursor);
+            Play(1, 1);
+            Assert.Equal(x, form.Cursor);
+        }
+
+        [Fact]
         public void ALineOfThreeScoresForItsPlayerAndLocks()
         {
             Play(0, 5, 14, 11, 1, 5, 12, 11, 2, 5);
