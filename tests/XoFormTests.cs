@@ -20,7 +20,7 @@ namespace Tiny_Games.Tests
             return form.Controls.OfType<Button>().Single(b => b.Location == new Point(50 + 50 * i, 50 + 50 * j));
         }
 
-        // Clicks the cells in turn, X first: { i, j } pairs.
+        // Clicks the cells, given as i, j pairs, one move each.
         private void Play(params int[] cells)
         {
             for (int k = 0; k < cells.Length; k += 2)
